@@ -39,7 +39,7 @@ public class EstadoJuego : MonoBehaviour {
         // when Level is 0.
         if (EstadoJuego.estadoJuego.Level == 0)
         {
-            punuacion = 0;
+            EstadoJuego.estadoJuego.punuacion = 0;
         }
         guardar = 0;
         selection = 0;

@@ -33,15 +33,18 @@ public class gameover : MonoBehaviour {
 		boton2.interactable = true;
 	}
 	/// <summary>
-	/// Both buttons load scene 2; only the Level value given to it differs.
+	/// Both buttons start a new run through GameOver and load scene 2; only the Level value given to
+	/// it differs.
 	/// </summary>
 	public void cargarescena(){
 		boton1.interactable = false;
+		EstadoJuego.estadoJuego.GameOver ();
 		EstadoJuego.estadoJuego.Level = 2;
 		SceneManager.LoadScene (2);
 	}
 	public void cargarescena1(){
 		boton1.interactable = false;
+		EstadoJuego.estadoJuego.GameOver ();
 		EstadoJuego.estadoJuego.Level = 0;
 		SceneManager.LoadScene (2);
 	}

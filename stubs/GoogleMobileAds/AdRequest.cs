@@ -1,0 +1,23 @@
+// Stand-in for the mobile ads SDK, not the real one: no network, no real ad.
+using System.Collections.Generic;
+
+namespace GoogleMobileAds.Api
+{
+    public class AdRequest
+    {
+        public List<string> TestDevices { get; private set; }
+
+        public class Builder
+        {
+            readonly List<string> testDevices = new List<string>();
+
+            public Builder AddTestDevice(string deviceId)
+            {
+                testDevices.Add(deviceId);
+                return this;
+            }
+
+            public AdRequest Build() { return new AdRequest { TestDevices = new List<string>(testDevices) }; }
+        }
+    }
+}
