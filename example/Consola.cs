@@ -17,7 +17,7 @@ public class Consola
   drag <object> <x> [<y>]    drag a stick to screen point x y, or a slider to value x
   enddrag <object>           end the drag
   pick <object> <index>      pick a dropdown entry
-  load <scene>               load Menu, Complete or Game
+  load <scene>               load Menu, Complete or Game, and run its first frame
   show [<object>]            print every text on screen, or one object's state";
 
 	public void Ejecutar(string linea)
@@ -31,7 +31,7 @@ public class Consola
 			else if (p[0] == "drag") Arrastrar(p[1], Numero(p[2]), p.Length > 3 ? Numero(p[3]) : 0f);
 			else if (p[0] == "enddrag") foreach (IEndDragHandler h in Buscar(p[1]).GetComponents<IEndDragHandler>()) h.OnEndDrag(new PointerEventData());
 			else if (p[0] == "pick") Buscar(p[1]).GetComponent<Dropdown>().value = int.Parse(p[2]);
-			else if (p[0] == "load") { SceneManager.LoadScene(p[1]); Host.Frame(); }
+			else if (p[0] == "load") { SceneManager.LoadScene(p[1]); Host.Frames(2); }
 			else if (p[0] == "show") Mostrar(p.Length > 1 ? string.Join(" ", p.Skip(1)) : null);
 			else Console.WriteLine(Ayuda);
 		}

@@ -14,7 +14,7 @@ public static class Escenas
 	static readonly string[] Sonidos = { "click", "ship1", "ship2", "alerta", "gameover", "shoot", "laser1", "laser2",
 		"laser3", "laser4", "explocion", "explocion2", "detect", "sonido01", "seleccionar", "deslizar" };
 
-	/// <summary>A start of the program: the first scene, with the settings saved before.</summary>
+	/// <summary>A start of the program: the first scene and its first frame, with the settings saved before.</summary>
 	public static void Iniciar()
 	{
 		Host.Reset();
@@ -22,6 +22,7 @@ public static class Escenas
 		SceneManager.sceneLoaded -= Construir;
 		SceneManager.sceneLoaded += Construir;
 		Host.Start(0);
+		Host.Frame();
 	}
 
 	static void Construir(Scene escena, LoadSceneMode modo)
@@ -135,7 +136,7 @@ public static class Escenas
 		lanzaderaMeteoro[] lanzaderas = new lanzaderaMeteoro[3];
 		for (int tipo = 0; tipo < 3; tipo++)
 		{
-			lanzaderaMeteoro lanzadera = lanzaderas[tipo] = Con<lanzaderaMeteoro>("Lanzadera" + tipo, null, 2, 0, 130);
+			lanzaderaMeteoro lanzadera = lanzaderas[tipo] = Con<lanzaderaMeteoro>("Lanzadera" + tipo, null, 2, 10, 130);
 			lanzadera.gameObject.AddComponent<Animator>();
 			lanzadera.rocketPrefab = meteoros[tipo];
 			lanzadera.tierra = tierra.gameObject;

@@ -36,6 +36,15 @@ public abstract class Partida
 		if (!meteoros) foreach (GameObject o in Host.Objects().Where(o => o.name.StartsWith("Lanzadera"))) o.GetComponent<lanzaderaMeteoro>().CantidadMeteoros = 0;
 	}
 
+	/// <summary>A run with that score whose planet is lost in the next frame.</summary>
+	protected void PerderConPuntos(int puntos)
+	{
+		CargarJuego();
+		C<tierrascrip>("tierra").vida = 20;
+		Meteoro(1, Objeto("tierra").transform.position);
+		Estado.punuacion = puntos;
+	}
+
 	protected static GameObject Objeto(string nombre) { return Host.Objects().FirstOrDefault(o => o.name == nombre); }
 
 	protected static T C<T>(string nombre) { return Objeto(nombre).GetComponent<T>(); }

@@ -94,10 +94,7 @@ public class Reglas : Partida
 	[Fact]
 	public void ReiniciarTrasPerderEmpiezaDeCero()
 	{
-		CargarJuego();
-		C<tierrascrip>("tierra").vida = 20;
-		Meteoro(1, Objeto("tierra").transform.position);
-		Estado.punuacion = 300;
+		PerderConPuntos(300);
 		Jugar("210", "click GameOver cargarescena1", "2");
 		Assert.Equal((1, 0, 0), (Estado.vida, Estado.Level, Estado.punuacion));
 		Assert.Equal("SCORE: 0", Texto("Score"));

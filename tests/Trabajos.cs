@@ -245,10 +245,7 @@ public class Trabajos : Partida
 	[Fact]
 	public void T16_ReintentarTrasCuatroSegundos()
 	{
-		CargarJuego();
-		C<tierrascrip>("tierra").vida = 20;
-		Meteoro(1, Objeto("tierra").transform.position);
-		Estado.punuacion = 300;
+		PerderConPuntos(300);
 		Jugar("195", "click GameOver cargarescena", "1");
 		Assert.True(Objeto("GameOver").activeSelf);
 		Jugar("5", "click GameOver cargarescena", "1");

@@ -5,7 +5,7 @@ namespace GoogleMobileAds.Api
 {
     public class AdRequest
     {
-        public List<string> TestDevices { get; private set; }
+        List<string> testDevices;
 
         public class Builder
         {
@@ -17,7 +17,7 @@ namespace GoogleMobileAds.Api
                 return this;
             }
 
-            public AdRequest Build() { return new AdRequest { TestDevices = new List<string>(testDevices) }; }
+            public AdRequest Build() { return new AdRequest { testDevices = new List<string>(testDevices) }; }
         }
     }
 }

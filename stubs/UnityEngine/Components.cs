@@ -78,8 +78,6 @@ namespace UnityEngine
         float stateTime;
         bool ended;
 
-        public string CurrentState { get { return state; } }
-
         public void AddClip(string stateName, float length, string endEvent) { clips[stateName] = (length, endEvent); }
 
         /// <summary>Starts the state, unless it is playing already.</summary>

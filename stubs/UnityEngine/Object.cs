@@ -49,8 +49,6 @@ namespace UnityEngine
             Host.GameObjectOf(copy).transform.rotation = rotation;
             return copy;
         }
-
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
