@@ -35,9 +35,9 @@ public class Consola
 			else if (p[0] == "show") Mostrar(p.Length > 1 ? string.Join(" ", p.Skip(1)) : null);
 			else Console.WriteLine(Ayuda);
 		}
-		catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException || e is FormatException || e is InvalidOperationException)
+		catch (Exception e)
 		{
-			Console.WriteLine("error: " + e.Message);
+			Console.WriteLine("error: " + (e.InnerException ?? e).Message);
 		}
 	}
 
