@@ -167,10 +167,10 @@ public static class Escenas
 		pausa.BtnBoton = Boton(pausa.gameObject, pausa, "CambioValor");
 		pausa.ImgBoton = pausa.BtnBoton.image;
 		pausa.TxtBoton = Texto("TextoPause", pausa.transform, "II");
-		pausa.ObjSonido = Deslizador("Sonido", Objeto("PanelSonido", canvas, activo: false).transform).transform.parent.gameObject;
-		pausa.ObjMusica = Deslizador("Mute", Objeto("PanelMusica", canvas, activo: false).transform).transform.parent.gameObject;
-		pausa.Objcam1 = Deslizador("Camera1", Objeto("PanelCamara1", canvas, activo: false).transform).transform.parent.gameObject;
-		pausa.Objcam2 = Deslizador("Camera2", Objeto("PanelCamara2", canvas, activo: false).transform).transform.parent.gameObject;
+		pausa.ObjSonido = Panel("PanelSonido", "Sonido", canvas);
+		pausa.ObjMusica = Panel("PanelMusica", "Mute", canvas);
+		pausa.Objcam1 = Panel("PanelCamara1", "Camera1", canvas);
+		pausa.Objcam2 = Panel("PanelCamara2", "Camera2", canvas);
 		ControladorJoy2 joy = Con<ControladorJoy2>("ControlesJoy", canvas);
 		joy.j1 = Palanca("Frente_Joystick1", canvas, 150);
 		joy.j2 = Palanca("Frente_Joystick2", canvas, 1130);
@@ -232,8 +232,16 @@ public static class Escenas
 		return palanca.gameObject;
 	}
 
+	/// <summary>A pause panel, hidden, holding one settings slider.</summary>
+	static GameObject Panel(string nombre, string dato, Transform canvas)
+	{
+		GameObject panel = Objeto(nombre, canvas, activo: false);
+		Deslizador(dato, panel.transform);
+		return panel;
+	}
+
 	/// <summary>A settings slider named after its setting, at 1.</summary>
-	static selectvalorSlider Deslizador(string dato, Transform padre)
+	static void Deslizador(string dato, Transform padre)
 	{
 		Slider slider = Con<Slider>(dato, padre);
 		slider.value = 1;
@@ -245,7 +253,6 @@ public static class Escenas
 		// A serialized private field, set by name as the scene file does.
 		FieldInfo datos = typeof(selectvalorSlider).GetField("datos", BindingFlags.Instance | BindingFlags.NonPublic);
 		datos.SetValue(valor, Enum.Parse(datos.FieldType, dato));
-		return valor;
 	}
 
 	/// <summary>A button on the object, whose click calls that method on the target.</summary>

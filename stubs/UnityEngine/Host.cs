@@ -95,9 +95,10 @@ namespace UnityEngine
 
         internal static IEnumerable<GameObject> Live() { return objects.Where(o => !o.destroyed); }
 
-        internal static IEnumerable<T> Components<T>() where T : Behaviour
+        /// <summary>The components of that type on active objects, but for disabled behaviours.</summary>
+        internal static List<T> Components<T>() where T : Component
         {
-            return Live().SelectMany(o => o.components).OfType<T>().Where(c => c.isActiveAndEnabled).ToList();
+            return Live().Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().Where(c => !(c is Behaviour b) || b.enabled).ToList();
         }
 
         internal static GameObject GameObjectOf(Object o) { return o is Component c ? c.gameObject : (GameObject)o; }

@@ -60,16 +60,11 @@ namespace UnityEngine
         public const int IgnoreRaycastLayer = 2;
         internal static readonly HashSet<(SphereCollider, SphereCollider)> touching = new HashSet<(SphereCollider, SphereCollider)>();
 
-        static List<SphereCollider> Colliders()
-        {
-            return Host.Live().Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<SphereCollider>().ToList();
-        }
-
         internal static void Step(float dt)
         {
-            foreach (Rigidbody body in Host.Live().Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody>().ToList())
+            foreach (Rigidbody body in Host.Components<Rigidbody>())
                 body.transform.position += body.velocity * dt;
-            List<SphereCollider> all = Colliders();
+            List<SphereCollider> all = Host.Components<SphereCollider>();
             touching.RemoveWhere(p => p.Item1.destroyed || p.Item2.destroyed);
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)
@@ -101,7 +96,7 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = new RaycastHit { distance = float.MaxValue };
-            foreach (SphereCollider c in Colliders().Where(c => c.gameObject.layer != IgnoreRaycastLayer))
+            foreach (SphereCollider c in Host.Components<SphereCollider>().Where(c => c.gameObject.layer != IgnoreRaycastLayer))
             {
                 Vector3 fromCentre = ray.origin - c.transform.position;
                 float b = Vector3.Dot(fromCentre, ray.direction);
