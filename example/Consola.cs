@@ -54,7 +54,7 @@ public class Consola
 	/// </summary>
 	static void Click(string objeto, string metodo, string[] argumentos)
 	{
-		foreach (Button boton in Host.Objects().Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Button>()).Where(b => b != null))
+		foreach (Button boton in Host.Components<Button>())
 			if (boton.onClick.calls.Any(c => c.target.name == objeto && c.method == metodo && string.Join(" ", c.arguments) == string.Join(" ", argumentos)))
 			{
 				if (!boton.interactable) Console.WriteLine(boton.name + " is not interactable");
@@ -83,7 +83,7 @@ public class Consola
 	{
 		if (nombre == null)
 		{
-			foreach (Text t in Host.Objects().Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Text>()).Where(t => t != null && t.text != ""))
+			foreach (Text t in Host.Components<Text>().Where(t => t.text != ""))
 				Console.WriteLine(t.name + ": " + t.text.Replace("\n", " / "));
 			return;
 		}

@@ -2,7 +2,6 @@
 // the scripts' messages, timers, destruction and scene loads. The example drives it.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
@@ -96,7 +95,7 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Live() { return objects.Where(o => !o.destroyed); }
 
         /// <summary>The components of that type on active objects, but for disabled behaviours.</summary>
-        internal static List<T> Components<T>() where T : Component
+        public static List<T> Components<T>() where T : Component
         {
             return Live().Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().Where(c => !(c is Behaviour b) || b.enabled).ToList();
         }

@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target is Component c ? c.gameObject : (GameObject)target;
+            GameObject go = Host.GameObjectOf(target);
             while (go.transform.parent != null) go = go.transform.parent.gameObject;
             foreach (GameObject o in go.Tree()) o.kept = true;
         }

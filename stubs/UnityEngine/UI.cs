@@ -2,7 +2,6 @@
 // the members that the game's scripts use, and the button clicks and drags that the host sends.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
