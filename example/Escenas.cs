@@ -83,6 +83,7 @@ public static class Escenas
 	static void Juego(Transform canvas)
 	{
 		// The camera looks ahead at the meteors; the sight and the ship's limits move with it.
+		// The ship sits in front of the planet, in the meteors' way.
 		Camera camara = Con<Camera>("Main Camera", null, 2, 3, -22);
 		camara.tag = "MainCamera";
 		movimientoCamara movimiento = camara.gameObject.AddComponent<movimientoCamara>();
@@ -94,7 +95,7 @@ public static class Escenas
 		mira.posFin = Objeto("posFin", cSight.transform, 2, 0.5f, 10);
 		mira.sight = Con<Image>("Sight", mira.transform, 2, 0.5f, 10);
 
-		GameObject nave = Objeto("ship", null, 2, 0, -14);
+		GameObject nave = Objeto("ship", null, 2, -8, 14);
 		nave.layer = Physics.IgnoreRaycastLayer;
 		nave.AddComponent<Rigidbody>();
 		nave.AddComponent<SphereCollider>().radius = 1;
@@ -105,9 +106,9 @@ public static class Escenas
 		control.rocketPrefab1 = Arma("Misil");
 		control.rocketPrefab2 = Arma("misil 1");
 		control.rocketPrefab3 = Arma("Misil2");
-		control.luz = Con<Light>("LuzNave", nave.transform, 2, 0, -14);
-		control.topObject = Objeto("Top", camara.transform, 2, 3.5f, -14);
-		control.ButtomObject = Objeto("Buttom", camara.transform, 2, -2.5f, -14);
+		control.luz = Con<Light>("LuzNave", nave.transform, 2, -8, 14);
+		control.topObject = Objeto("Top", camara.transform, 2, -4.5f, 14);
+		control.ButtomObject = Objeto("Buttom", camara.transform, 2, -10.5f, 14);
 		control.lateral1 = Objeto("lateral1", canvas, activo: false);
 		control.lateral2 = Objeto("lateral2", canvas, activo: false);
 		control.IndicadorRight = Objeto("IndicadorRight", canvas, activo: false);

@@ -75,11 +75,11 @@ public class Trabajos : Partida
 		CargarJuego();
 		Transform nave = Objeto("ship").transform;
 		Jugar("30 D");
-		Cerca(new Vector3(5, 0, -14), nave.position);
+		Cerca(new Vector3(5, -8, 14), nave.position);
 		Jugar("drag Frente_Joystick1 150 400", "10");
 		Cerca(new Vector3(150, 250, 0), Objeto("Palanca").transform.position);
 		Jugar("enddrag Frente_Joystick1", "10");
-		Cerca(new Vector3(5, 1, -14), nave.position);
+		Cerca(new Vector3(5, -7, 14), nave.position);
 	}
 
 	[Fact]
@@ -132,7 +132,7 @@ public class Trabajos : Partida
 	{
 		CargarJuego(meteoros: true);
 		lanzaderaMeteoro lanzadera = C<lanzaderaMeteoro>("Lanzadera0");
-		Assert.InRange(Vector3.Distance(lanzadera.transform.position, new Vector3(2, 0, 130)), 0f, 20f * Mathf.Sqrt(2));
+		Assert.InRange(Vector3.Distance(lanzadera.transform.position, new Vector3(2, 10, 130)), 0f, 20f * Mathf.Sqrt(2));
 		Jugar("52");
 		Assert.Equal(2, lanzadera.CantidadMeteoros);
 		Rigidbody meteoro = lanzadera.GetComponentInChildren<Rigidbody>();
@@ -215,7 +215,7 @@ public class Trabajos : Partida
 		Transform camara = Objeto("Main Camera").transform;
 		Jugar("100 Z");
 		Assert.Equal(40, camara.position.z);
-		Assert.Equal(48, Objeto("ship").transform.position.z);
+		Assert.Equal(76, Objeto("ship").transform.position.z);
 		Assert.Equal(550, Camera.main.farClipPlane);
 		Jugar("drag Slider -1", "100", "enddrag Slider");
 		Assert.Equal(-12, camara.position.z);
