@@ -21,7 +21,7 @@ namespace UnityEngine
         static List<Object> toDestroy = new List<Object>();
         static List<MonoBehaviour> unawoken = new List<MonoBehaviour>();
         static int deferring;
-        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+        static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
         /// <summary>A fresh start of the program: no objects, no time, settings read again from their file.</summary>
         public static void Reset()
@@ -157,11 +157,11 @@ namespace UnityEngine
         internal static bool Call(Component target, string name, params object[] args)
         {
             Type type = target.GetType();
-            if (!methods.TryGetValue((type, name), out MethodInfo m))
+            if (!methods.TryGetValue((type, name, args.Length), out MethodInfo m))
             {
                 m = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                     .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
-                methods[(type, name)] = m;
+                methods[(type, name, args.Length)] = m;
             }
             if (m == null) return false;
             try { m.Invoke(target, args); }
