@@ -38,7 +38,8 @@ public class Complete : MonoBehaviour
 		}
 		valor = EstadoJuego.estadoJuego.Level.ToString();
 		// For level n from 1 to 9 the first image uses "numeros_" plus n-1 and the second uses
-		// "numeros_9". For example, level 3 gives numeros_2 and numeros_9.
+		// "numeros_9". For example, level 3 gives numeros_2 and numeros_9. From level 10 on, the ones
+		// and the tens digit are mapped the same way: level 12 gives numeros_1 and numeros_0.
 		if (EstadoJuego.estadoJuego.Level < 10) {
 			dato2 = "numeros_9";
 			if (valor == "1") {
@@ -62,6 +63,9 @@ public class Complete : MonoBehaviour
 			} else if (valor == "0") {
 				dato1 = "numeros_9";
 			}
+		} else {
+			dato1 = "numeros_" + (EstadoJuego.estadoJuego.Level % 10 + 9) % 10;
+			dato2 = "numeros_" + (EstadoJuego.estadoJuego.Level / 10 + 9) % 10;
 		}
 
 		imagenNumero1.sprite=dictSprite[dato1];

@@ -27,14 +27,15 @@ public class GestorDePublicidad : MonoBehaviour {
 	 
 
    /// <summary>
-   /// Each call replaces the interstitial with a new, loading one. An interstitial shows once, so
-   /// cargaradmob must run before the next Perder.
+   /// Each call destroys the interstitial and replaces it with a new, loading one. An interstitial
+   /// shows once, so cargaradmob must run before the next Perder.
    /// </summary>
    private void RequestInterstitial()
     {
         string adUnitId = unidad;
 
         // Create an interstitial.
+        if (interstitial != null) interstitial.Destroy();
         interstitial = new InterstitialAd(adUnitId);
 
         AdRequest request = new AdRequest.Builder()

@@ -187,6 +187,7 @@ public class controladorprinciapal : MonoBehaviour {
 			lateral1.transform.gameObject.SetActive (true);}
 		CamaraMetero.transform.position = (vectorA - new Vector3(0f,1f,10f));
 		luz.intensity = .5f;
+		rocketInstance = null;
 		if (EstadoJuego.estadoJuego.selection == 0 && EstadoJuego.estadoJuego.guardar == 0 ) {
 			// Weapon 0 has unlimited stock and needs no target check.
 			rocketInstance = Instantiate (rocketPrefab, c, Quaternion.LookRotation (b));
@@ -224,8 +225,8 @@ public class controladorprinciapal : MonoBehaviour {
 			rocketInstance = Instantiate(rocketPrefab, c, Quaternion.LookRotation(b));
 			velocidad = 40;
 			}
-		// rocketInstance keeps the last spawned rocket, so this block can run again for an earlier
-		// shot when no branch fired.
+		// rocketInstance is cleared before the branches, so this block runs only for a rocket spawned
+		// by this shot.
 		if (rocketInstance) {
 				impacto dato = rocketInstance.GetComponent<impacto> ();
 				// impacto receives the negated direction.

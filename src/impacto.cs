@@ -25,10 +25,10 @@ public class impacto : MonoBehaviour {
 		direccion2 = GetComponent<Rigidbody> ();
 		direccion ();
 		// Homing needs the target Transform; if the target is already gone the rocket flies
-		// straight.
+		// straight. verificar reads camara, so camara is found first.
 		if ((tipo == 2 || tipo == 3) && seguir != null ) {
-			verificar ();
 			camara = GameObject.Find ("Camaracoete").GetComponent<cam3> ();
+			verificar ();
 		}
 	}
 	
@@ -80,9 +80,11 @@ public class impacto : MonoBehaviour {
 	}
 	void direccion() {
 		if (tipo == 2 || tipo == 3) {
-		// Find returns null when no object has that name, and calling GetComponent on it then
-		// throws.
-		seguir = GameObject.Find (nombre).GetComponent<Transform> ();
+		// Find returns null when no object has that name; seguir then stays null.
+		GameObject objetivo = GameObject.Find (nombre);
+		if (objetivo != null) {
+			seguir = objetivo.GetComponent<Transform> ();
+		}
 		}
 	}
 	/// <summary>

@@ -26,6 +26,8 @@ public class meteoroAmarillo : MonoBehaviour {
     public float velocidad;
     public Vector3 objetivo;
     bool cambio2;
+    bool explotado;
+    bool puntuado;
     MaquinaSonido sonido;
 
 
@@ -47,8 +49,10 @@ public class meteoroAmarillo : MonoBehaviour {
         // Point 0 is the spawn position; points 1 to 5 are filled as the meteor crosses each band.
         dibujar.SetPosition(0,transform.position);
         dibujar.material.color=Color.white;
-       dibujar.widthCurve.AddKey(0,0.5f);
-       dibujar.widthCurve.AddKey(10,0.5f);
+       AnimationCurve ancho=dibujar.widthCurve;
+       ancho.AddKey(0,0.5f);
+       ancho.AddKey(10,0.5f);
+       dibujar.widthCurve=ancho;
     }
 
     void FixedUpdate () {
@@ -116,15 +120,17 @@ public class meteoroAmarillo : MonoBehaviour {
         }
 
         // Compares quaternion components, not Euler angles; only active after asiganrvalor sets
-        // cambio.
+        // cambio, and the first change clears it, so the meteor explodes once.
         if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio==bb){
+            cambio=false;
             Destroy(gameObject,1);
             verificar.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
 
         // When the game's vida reaches 0 every meteor explodes and is removed two seconds later.
-        if(EstadoJuego.estadoJuego.vida==0){
+        if(EstadoJuego.estadoJuego.vida==0&&!explotado){
+            explotado=true;
             Destroy(gameObject,2);
             verificar.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
@@ -148,9 +154,10 @@ public class meteoroAmarillo : MonoBehaviour {
 
         if(coll.gameObject.name == "misil 1(Clone)"||coll.tag == "laser"){
             coll.tag ="Untagged";
-            // These hits award 175 points at once and destroy the meteor after 3 s, with no health
-            // check.
-            EstadoJuego.estadoJuego.punuacion+=175;
+            // These hits award 175 points at once, unless the meteor has scored already, and destroy
+            // it after 3 s, with no health check.
+            EstadoJuego.estadoJuego.punuacion+=puntuado?0:175;
+            puntuado=true;
             EstadoJuego.estadoJuego.guardar=1;
             Destroy(gameObject,3);
             verificar.AddExplosionForce(4,transform.position,4);
@@ -159,8 +166,10 @@ public class meteoroAmarillo : MonoBehaviour {
         if(coll.gameObject.name == "Misil2(Clone)" || coll.tag == "laser1"){
             vida=0;
         }
-         // The "borrar" animation runs at zero health; borra() awards the kill points.
-         if(vida<=0){
+         // The "borrar" animation runs at zero health, unless the meteor has scored already; borra()
+         // awards the kill points.
+         if(vida<=0&&!puntuado){
+            puntuado=true;
             animar.Play("borrar");
         }
         if(coll.gameObject.name=="tierra"){

@@ -26,6 +26,8 @@ public class meteoroPequenoMediano : MonoBehaviour {
     MaquinaSonido sonido;
     LineRenderer dibujar;
     bool cambio2;
+    bool explotado;
+    bool puntuado;
 
     // Use this for initialization
     void Start () {
@@ -40,8 +42,10 @@ public class meteoroPequenoMediano : MonoBehaviour {
         Invoke("asiganrvalor",3);
         dibujar.SetPosition(0,transform.position);
         dibujar.material.color=Color.white;
-       dibujar.widthCurve.AddKey(0,0.5f);
-       dibujar.widthCurve.AddKey(5,0.5f);
+       AnimationCurve ancho=dibujar.widthCurve;
+       ancho.AddKey(0,0.5f);
+       ancho.AddKey(5,0.5f);
+       dibujar.widthCurve=ancho;
     }
 
     void FixedUpdate () {
@@ -103,15 +107,17 @@ public class meteoroPequenoMediano : MonoBehaviour {
             Destroy(gameObject);
         }
 
-        // Active only after asiganrvalor; any rotation change then sets off the explosion.
+        // Active only after asiganrvalor; the first rotation change then sets off the explosion.
         if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio==vv){
+            cambio=false;
             Destroy(gameObject,1);
             verificar.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
 
         // All meteors are destroyed when the game's vida reaches 0.
-        if(EstadoJuego.estadoJuego.vida==0){
+        if(EstadoJuego.estadoJuego.vida==0&&!explotado){
+           explotado=true;
            Destroy(gameObject,2);
           verificar.AddExplosionForce(4,transform.position,4);
           sonido.Sonido("explocion2");
@@ -141,18 +147,21 @@ public class meteoroPequenoMediano : MonoBehaviour {
 
         if(coll.gameObject.name == "misil 1(Clone)"||coll.tag == "laser"){
             coll.tag ="Untagged";
-            EstadoJuego.estadoJuego.punuacion+=175;
+            EstadoJuego.estadoJuego.punuacion+=puntuado?0:175;
+            puntuado=true;
             EstadoJuego.estadoJuego.guardar=1;
             Destroy(gameObject,3);
-            // This hit path scores 175 immediately, regardless of remaining health.
+            // This hit path scores 175 immediately, regardless of remaining health, once per meteor.
             verificar.AddExplosionForce(4,transform.position,4);
         }
 
         if(coll.gameObject.name == "Misil2(Clone)" || coll.tag == "laser1"){
             vida=0;
         }
-         // "BorrarRedondo" plays once health is gone; borra() awards the 150 kill points.
-         if(vida<=0){
+         // "BorrarRedondo" plays once health is gone, unless the meteor has scored already; borra()
+         // awards the 150 kill points.
+         if(vida<=0&&!puntuado){
+            puntuado=true;
             animar.Play("BorrarRedondo");
         }
         if(coll.gameObject.name=="tierra"){

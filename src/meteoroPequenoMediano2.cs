@@ -24,6 +24,8 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
     public Vector3 objetivo;
     LineRenderer dibujar;
     bool cambio2;
+    bool explotado;
+    bool puntuado;
     int cambios;
     MaquinaSonido sonido;
 
@@ -40,8 +42,10 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
         Invoke("asiganrvalor",1f);
         dibujar.SetPosition(0,transform.position);
         dibujar.material.color=Color.white;
-       dibujar.widthCurve.AddKey(0,0.5f);
-       dibujar.widthCurve.AddKey(5,0.5f);
+       AnimationCurve ancho=dibujar.widthCurve;
+       ancho.AddKey(0,0.5f);
+       ancho.AddKey(5,0.5f);
+       dibujar.widthCurve=ancho;
     }
 
     void FixedUpdate () {
@@ -103,16 +107,18 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
             Destroy(gameObject);
         }
 
-        // Any change to the quaternion sampled at 1 s starts a one-second delayed destroy with
-        // sound.
+        // The first change to the quaternion sampled at 1 s starts a one-second delayed destroy
+        // with sound.
         if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio==cc){
+            cambio=false;
             Destroy(gameObject,1);
             verificar.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
 
        // The game's vida reaching 0 clears all meteors.
-       if(EstadoJuego.estadoJuego.vida==0){
+       if(EstadoJuego.estadoJuego.vida==0&&!explotado){
+           explotado=true;
            Destroy(gameObject,2);
           verificar.AddExplosionForce(4,transform.position,4);
           sonido.Sonido("explocion2");
@@ -140,10 +146,11 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
         }
 
 
-        // This hit path scores 175 immediately and schedules destruction in 3 s.
+        // This hit path scores 175 immediately, once per meteor, and schedules destruction in 3 s.
         if(coll.gameObject.name == "misil 1(Clone)"||coll.tag == "laser"){
             coll.tag ="Untagged";
-            EstadoJuego.estadoJuego.punuacion+=175;
+            EstadoJuego.estadoJuego.punuacion+=puntuado?0:175;
+            puntuado=true;
             EstadoJuego.estadoJuego.guardar=1;
             Destroy(gameObject,3);
             verificar.AddExplosionForce(4,transform.position,4);
@@ -152,8 +159,10 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
         if(coll.gameObject.name == "Misil2(Clone)" || coll.tag == "laser1"){
             vida=0;
         }
-         // At zero health "BorrarCuadrado" plays; borra() then adds 100 points.
-         if(vida<=0){
+         // At zero health "BorrarCuadrado" plays, unless the meteor has scored already; borra() then
+         // adds 100 points.
+         if(vida<=0&&!puntuado){
+            puntuado=true;
             animar.Play("BorrarCuadrado");
         }
         if(coll.gameObject.name=="tierra"){

@@ -106,9 +106,10 @@ public class ruedas : MonoBehaviour {
         
     }
     public void funcion1(){
-        // Random.Range with ints excludes the upper bound, so vueltas is 96 to 99. contador is
-        // never reset here, so a second spin starts from the old count.
+        // Random.Range with ints excludes the upper bound, so vueltas is 96 to 99. contador starts
+        // from 0 on each spin.
         vueltas= Random.Range(96,100);
+        contador=0;
         funcion01();
     }
 }

@@ -33,6 +33,19 @@ public class videorecompensado : MonoBehaviour
   }
 
   //-----------------------------------------------
+  void OnDestroy()
+  {
+    // The video is the SDK's one instance and outlives this scene, so the handlers leave with it.
+    rewardBasedVideo.OnAdLoaded -= HandleOnAdLoaded;
+    rewardBasedVideo.OnAdFailedToLoad -= HandleOnAdFailedToLoad;
+    rewardBasedVideo.OnAdOpening -= HandleOnAdOpening;
+    rewardBasedVideo.OnAdStarted -= HandleOnAdStarted;
+    rewardBasedVideo.OnAdRewarded -= HandleOnAdRewarded;
+    rewardBasedVideo.OnAdClosed -= HandleOnAdClosed;
+    rewardBasedVideo.OnAdLeavingApplication -= HandleOnAdLeavingApplication;
+  }
+
+  //-----------------------------------------------
   void Update()
   {
   }

@@ -27,8 +27,10 @@ public class Reglas : Partida
 		// Weapons 2 and 3 fire once at the same target.
 		Jugar("click botones seleccionarMisil 3");
 		nave.manualDisparovector(new Vector3(30, 30, 100), "b");
+		Rigidbody coete = GameObject.Find("coete00").GetComponent<Rigidbody>();
+		Vector3 velocidad = coete.velocity;
 		nave.manualDisparovector(new Vector3(30, 30, 100), "b");
-		Assert.Equal(19, Estado.Laser4);
+		Assert.Equal((19, velocidad), (Estado.Laser4, coete.velocity));
 	}
 
 	[Fact]

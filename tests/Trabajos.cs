@@ -125,6 +125,12 @@ public class Trabajos : Partida
 		Jugar("600");
 		Assert.Equal(175, Estado.punuacion);
 		Assert.Equal(0, Cuantos("coete00"));
+		// A homing rocket whose target is gone, or behind it, flies on with no error.
+		GameObject detras = Meteoro(0, new Vector3(2, 5, 5));
+		Jugar("1");
+		C<controladorprinciapal>("ship").manualDisparovector(new Vector3(2, 5, 60), "nadie");
+		C<controladorprinciapal>("ship").manualDisparovector(detras.transform.position, detras.name);
+		Assert.DoesNotContain("Exception", Salida("3"));
 	}
 
 	[Fact]
@@ -156,6 +162,14 @@ public class Trabajos : Partida
 		Proyectil(0, meteoro.transform.position);
 		Jugar("1");
 		Assert.Equal(2 * 475 / 500f, meteoro.GetComponent<meteoroAmarillo>().frente.transform.localScale.x, 4);
+		// A turned meteor explodes once, and once more when the game is lost: one push up each time.
+		GameObject[] meteoros = { meteoro, Meteoro(1, new Vector3(-30, 30, 120)), Meteoro(2, new Vector3(30, -30, 120)) };
+		Jugar("155");
+		foreach (GameObject m in meteoros) m.transform.rotation = Quaternion.Euler(0, 0, 30);
+		Jugar("10");
+		Estado.vida = 0;
+		Jugar("10");
+		foreach (GameObject m in meteoros) Assert.Equal(0.16f, m.GetComponent<Rigidbody>().velocity.y, 4);
 	}
 
 	[Fact]
@@ -265,6 +279,9 @@ public class Trabajos : Partida
 		Jugar("5", "click Complete botoncontinuar", "1");
 		Assert.Equal(4, Estado.Level);
 		Assert.Equal("Game", SceneManager.GetActiveScene().name);
+		Estado.Level = 12;
+		Jugar("load Complete");
+		Assert.Equal(("numeros_1", "numeros_0"), (C<Image>("Numero1").sprite.name, C<Image>("Numero2").sprite.name));
 	}
 
 	[Fact]
@@ -279,6 +296,12 @@ public class Trabajos : Partida
 		Assert.Equal(rueda.vueltas, rueda.contador);
 		Assert.True(Objeto("MensajeRueda").activeSelf);
 		Assert.StartsWith("YOU EARNED", Texto("Info"));
+		Assert.True(Estado.Laser2 + Estado.Laser3 + Estado.Laser4 > municion);
+		// A second spin turns from the start again, and pays again.
+		municion = Estado.Laser2 + Estado.Laser3 + Estado.Laser4;
+		Jugar("click Rueda funcion1", "20");
+		Assert.InRange(rueda.contador, 1, 20);
+		Jugar("800");
 		Assert.True(Estado.Laser2 + Estado.Laser3 + Estado.Laser4 > municion);
 	}
 
@@ -295,6 +318,9 @@ public class Trabajos : Partida
 		Jugar("click Recompensa reiniciar");
 		Assert.Equal((Color.white, false), (C<Image>("Mostrar").color, Objeto("Mostrar").activeSelf));
 		Assert.Equal("Earn Munitions", Texto("TituloSolicitar"));
+		// After the menu is loaded again, a video pays once.
+		Jugar("load Menu", "click Recompensa solicitar", "click Recompensa mostrar");
+		Assert.Equal(60, Estado.Laser2);
 	}
 
 	[Fact]

@@ -16,6 +16,9 @@ namespace GoogleMobileAds.Api
 
         public bool IsLoaded() { return loaded; }
 
+        /// <summary>Releases the ad: it can no longer show.</summary>
+        public void Destroy() { loaded = false; }
+
         public void Show()
         {
             if (!loaded) return;

@@ -187,6 +187,7 @@ namespace UnityEngine
                 go.transform.parent = null;
                 foreach (GameObject o in go.Tree().ToList())
                 {
+                    foreach (Component c in o.components.ToList()) Ending(c);
                     o.destroyed = true;
                     foreach (Component c in o.components) c.destroyed = true;
                     objects.Remove(o);
@@ -194,10 +195,14 @@ namespace UnityEngine
             }
             else if (obj is Component c)
             {
+                Ending(c);
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
             }
         }
+
+        // As in the engine, a script that was awake hears OnDestroy once, before it is gone.
+        static void Ending(Component c) { if (c is MonoBehaviour b && b.awoken && !b.destroyed) Call(b, "OnDestroy"); }
 
         // Copies the object with its children and components; the copy's fields that point inside the
         // original point inside the copy.
