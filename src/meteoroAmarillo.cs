@@ -15,17 +15,17 @@ public class meteoroAmarillo : MonoBehaviour {
     float rotz;
     bool cambio;
     Animator animar;
-    Rigidbody verificar;
+    Rigidbody rigido;
     LineRenderer dibujar;
     int cambios;
-    float anglex;
+    float ultimoangulox;
     public GameObject fondo;
     public GameObject frente;
     float vida=500;
     float tamañodesminucion;
     public float velocidad;
     public Vector3 objetivo;
-    bool cambio2;
+    bool guiado;
     bool explotado;
     bool puntuado;
     MaquinaSonido sonido;
@@ -34,14 +34,14 @@ public class meteoroAmarillo : MonoBehaviour {
     // Use this for initialization
     void Start () {
         sonido=GameObject.Find("MaquinaSonidos").GetComponent<MaquinaSonido>();
-        verificar=GetComponent<Rigidbody>();
+        rigido=GetComponent<Rigidbody>();
         animar=GetComponent<Animator>();
         dibujar=GetComponent<LineRenderer>();
         // The shared counter is bumped before naming, so the first meteor gets the name
         // "meteoro001".
         EstadoJuego.estadoJuego.meteoro+=1;
         name="meteoro00"+EstadoJuego.estadoJuego.meteoro;
-        // cambio2 gates steering; FixedUpdate ignores the first z band until 0.1 s after spawn.
+        // guiado gates steering; FixedUpdate ignores the first z band until 0.1 s after spawn.
         Invoke("angulos",0.1f);
         // Rotation is sampled one second in, so any later change in x, y or z of the rotation
         // counts as a hit in Update.
@@ -56,10 +56,9 @@ public class meteoroAmarillo : MonoBehaviour {
     }
 
     void FixedUpdate () {
-        bool cc=true;
         // Band 100 > z > 75 aims 25 units right of objetivo; cambios advances so each band steers
         // only once.
-        if(transform.position.z<100&&transform.position.z>75&&cambios==0&&cambio2==cc){
+        if(transform.position.z<100&&transform.position.z>75&&cambios==0&&guiado){
            cambios+=1;
            Vector3 objetivos=objetivo+new Vector3(25,0,0);
             calculosdedistanciayangulo(transform.position,objetivos);
@@ -71,7 +70,7 @@ public class meteoroAmarillo : MonoBehaviour {
             dibujar.SetPosition(4,transform.position);
             dibujar.SetPosition(5,transform.position);
         }
-        // No cambio2 check here: once cambios is 1, cambio2 is already true.
+        // No guiado check here: once cambios is 1, guiado is already true.
         if(transform.position.z<75&&transform.position.z>50&&cambios==1){
             cambios+=1;
             Vector3 objetivos=objetivo+new Vector3(-25,0,0);
@@ -102,15 +101,14 @@ public class meteoroAmarillo : MonoBehaviour {
 
         // Force is applied only when the aim changed, giving one push per new heading rather than
         // a constant thrust.
-        if(anglex!=angulox&&cambio2==cc){  
+        if(ultimoangulox!=angulox&&guiado){  
         // The direction points from target to meteor, so it is negated to push toward the target.
-        verificar.AddForce(-1*new Vector3(angulox,anguloy,anguloz));
-        anglex=angulox;
+        rigido.AddForce(-1*new Vector3(angulox,anguloy,anguloz));
+        ultimoangulox=angulox;
         }
     }
 
     void Update(){
-        bool bb=true;
         // Keeps the current trail point on the meteor; cambios stays at most 3, so the index stays
         // at most 4.
         dibujar.SetPosition(cambios+1,transform.position);
@@ -121,10 +119,10 @@ public class meteoroAmarillo : MonoBehaviour {
 
         // Compares quaternion components, not Euler angles; only active after asiganrvalor sets
         // cambio, and the first change clears it, so the meteor explodes once.
-        if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio==bb){
+        if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio){
             cambio=false;
             Destroy(gameObject,1);
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
 
@@ -132,7 +130,7 @@ public class meteoroAmarillo : MonoBehaviour {
         if(EstadoJuego.estadoJuego.vida==0&&!explotado){
             explotado=true;
             Destroy(gameObject,2);
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
     }
@@ -160,7 +158,7 @@ public class meteoroAmarillo : MonoBehaviour {
             puntuado=true;
             EstadoJuego.estadoJuego.guardar=1;
             Destroy(gameObject,3);
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
         }
 
         if(coll.gameObject.name == "Misil2(Clone)" || coll.tag == "laser1"){
@@ -181,8 +179,8 @@ public class meteoroAmarillo : MonoBehaviour {
         frente.transform.localScale=new Vector3(fondo.transform.localScale.x-tamañodesminucion,frente.transform.localScale.y,frente.transform.localScale.z);
         // Shifting frente left by half the lost width keeps it aligned with fondo's left edge:
         // width 1 of 2 moves it 0.5.
-        float gg=(fondo.transform.localScale.x-frente.transform.localScale.x)/2; 
-        frente.transform.position=new Vector3(fondo.transform.position.x-gg,fondo.transform.position.y,fondo.transform.position.z);
+        float valorseparacion=(fondo.transform.localScale.x-frente.transform.localScale.x)/2; 
+        frente.transform.position=new Vector3(fondo.transform.position.x-valorseparacion,fondo.transform.position.y,fondo.transform.position.z);
 
     }
 
@@ -199,22 +197,22 @@ public class meteoroAmarillo : MonoBehaviour {
         rotx=transform.rotation.x;
         roty=transform.rotation.y;
         rotz=transform.rotation.z;
-        anglex=angulox;
+        ultimoangulox=angulox;
 
       cambio=true;
 
     }
 
     /// <summary>
-    /// Sets angulo x/y/z to the unit vector from anguloB to anguloA times 57.2957764. Equal points
+    /// Sets angulo x/y/z to the unit vector from puntoB to puntoA times 57.2957764. Equal points
     /// give a zero distance and NaN components.
     /// </summary>
-    void calculosdedistanciayangulo(Vector3 anguloA, Vector3 anguloB)
+    void calculosdedistanciayangulo(Vector3 puntoA, Vector3 puntoB)
     {
 
         //calculos de distacia entre la posicion de origen y el objetivo
 
-        Vector3 calculosdedistancia = new Vector3((anguloA.x - anguloB.x),(anguloA.y - anguloB.y),(anguloA.z - anguloB.z));
+        Vector3 calculosdedistancia = new Vector3((puntoA.x - puntoB.x),(puntoA.y - puntoB.y),(puntoA.z - puntoB.z));
         float distancia = (calculosdedistancia.x * calculosdedistancia.x + calculosdedistancia.y * calculosdedistancia.y + calculosdedistancia.z * calculosdedistancia.z);
         float vectordistancia = (Mathf.Sqrt(distancia));
 
@@ -234,7 +232,7 @@ public class meteoroAmarillo : MonoBehaviour {
     }
 
     void angulos(){
-        cambio2=true;
+        guiado=true;
     }
 
 

@@ -14,8 +14,8 @@ public class meteoroPequenoMediano : MonoBehaviour {
     float rotz;
     bool cambio;
     int cambios;
-    float anglex;
-    Rigidbody verificar;
+    float ultimoangulox;
+    Rigidbody rigido;
     Animator animar;
     public GameObject fondo;
     public GameObject frente;
@@ -25,7 +25,7 @@ public class meteoroPequenoMediano : MonoBehaviour {
     public Vector3 objetivo;
     MaquinaSonido sonido;
     LineRenderer dibujar;
-    bool cambio2;
+    bool guiado;
     bool explotado;
     bool puntuado;
 
@@ -33,7 +33,7 @@ public class meteoroPequenoMediano : MonoBehaviour {
     void Start () {
         sonido=GameObject.Find("MaquinaSonidos").GetComponent<MaquinaSonido>();
         dibujar=GetComponent<LineRenderer>();
-        verificar=GetComponent<Rigidbody>();
+        rigido=GetComponent<Rigidbody>();
         animar=GetComponent<Animator>();
         EstadoJuego.estadoJuego.meteoro+=1;
         name="meteoro00"+EstadoJuego.estadoJuego.meteoro;
@@ -49,10 +49,9 @@ public class meteoroPequenoMediano : MonoBehaviour {
     }
 
     void FixedUpdate () {
-        bool cc=true;
         // Band 100 > z > 75 aims 25 units right of objetivo; cambios advances so each band steers
         // once.
-        if(transform.position.z<100&&transform.position.z>75&&cambios==0&&cambio2==cc){
+        if(transform.position.z<100&&transform.position.z>75&&cambios==0&&guiado){
            cambios+=1;
            Vector3 objetivos=objetivo+new Vector3(25,0,0);
             calculosdedistanciayangulo(transform.position,objetivos);
@@ -93,14 +92,13 @@ public class meteoroPequenoMediano : MonoBehaviour {
         }
 
         // A push is applied only when the heading changed.
-        if(anglex!=angulox&&cambio2==cc){  
-        verificar.AddForce(-1*new Vector3(angulox,anguloy,anguloz));
-        anglex=angulox;
+        if(ultimoangulox!=angulox&&guiado){  
+        rigido.AddForce(-1*new Vector3(angulox,anguloy,anguloz));
+        ultimoangulox=angulox;
         }
     }
 
     void Update(){
-        bool vv=true;
         // cambios never exceeds 3, so the trail index stays within 1 to 4.
         dibujar.SetPosition(cambios+1,transform.position);
         if(transform.position.x<-150 || transform.position.x>150 || transform.position.y<-150 || transform.position.y>150 || transform.position.z<-10 || transform.position.z>150){
@@ -108,10 +106,10 @@ public class meteoroPequenoMediano : MonoBehaviour {
         }
 
         // Active only after asiganrvalor; the first rotation change then sets off the explosion.
-        if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio==vv){
+        if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio){
             cambio=false;
             Destroy(gameObject,1);
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
 
@@ -119,7 +117,7 @@ public class meteoroPequenoMediano : MonoBehaviour {
         if(EstadoJuego.estadoJuego.vida==0&&!explotado){
            explotado=true;
            Destroy(gameObject,2);
-          verificar.AddExplosionForce(4,transform.position,4);
+          rigido.AddExplosionForce(4,transform.position,4);
           sonido.Sonido("explocion2");
        }
     }
@@ -128,7 +126,7 @@ public class meteoroPequenoMediano : MonoBehaviour {
     public void OnCollisionEnter(Collision other){
         // Meteors bumping each other are ignored; any other contact adds an explosion impulse.
         if(other.gameObject.tag!="Meteoro"){
-         verificar.AddExplosionForce(4,transform.position,4);
+         rigido.AddExplosionForce(4,transform.position,4);
         }
 
     }
@@ -152,7 +150,7 @@ public class meteoroPequenoMediano : MonoBehaviour {
             EstadoJuego.estadoJuego.guardar=1;
             Destroy(gameObject,3);
             // This hit path scores 175 immediately, regardless of remaining health, once per meteor.
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
         }
 
         if(coll.gameObject.name == "Misil2(Clone)" || coll.tag == "laser1"){
@@ -171,9 +169,9 @@ public class meteoroPequenoMediano : MonoBehaviour {
         // frente is 0.5 wide.
         tamañodesminucion=fondo.transform.localScale.x-fondo.transform.localScale.x*vida/400;
         frente.transform.localScale=new Vector3(fondo.transform.localScale.x-tamañodesminucion,frente.transform.localScale.y,frente.transform.localScale.z);
-        float gg=(fondo.transform.localScale.x-frente.transform.localScale.x)/2; 
+        float valorseparacion=(fondo.transform.localScale.x-frente.transform.localScale.x)/2; 
         // frente is offset by half the lost width to stay aligned with fondo's left edge.
-        frente.transform.position=new Vector3(fondo.transform.position.x-gg,fondo.transform.position.y,fondo.transform.position.z);
+        frente.transform.position=new Vector3(fondo.transform.position.x-valorseparacion,fondo.transform.position.y,fondo.transform.position.z);
 
     }
 
@@ -197,12 +195,12 @@ public class meteoroPequenoMediano : MonoBehaviour {
     /// Unlike the other types, the unit direction is not multiplied by 57.2957764, so this meteor's
     /// pushes are about 57 times weaker.
     /// </summary>
-    void calculosdedistanciayangulo(Vector3 anguloA, Vector3 anguloB)
+    void calculosdedistanciayangulo(Vector3 puntoA, Vector3 puntoB)
     {
 
         //calculos de distacia entre la posicion de origen y el objetivo
 
-        Vector3 calculosdedistancia = new Vector3((anguloA.x - anguloB.x),(anguloA.y - anguloB.y),(anguloA.z - anguloB.z));
+        Vector3 calculosdedistancia = new Vector3((puntoA.x - puntoB.x),(puntoA.y - puntoB.y),(puntoA.z - puntoB.z));
         float distancia = (calculosdedistancia.x * calculosdedistancia.x + calculosdedistancia.y * calculosdedistancia.y + calculosdedistancia.z * calculosdedistancia.z);
         float vectordistancia = (Mathf.Sqrt(distancia));
 
@@ -222,7 +220,7 @@ public class meteoroPequenoMediano : MonoBehaviour {
     }
 
     void angulos(){
-        cambio2=true;
+        guiado=true;
     }
 
 }

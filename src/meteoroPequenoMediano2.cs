@@ -13,8 +13,8 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
     float roty;
     float rotz;
     bool cambio;
-    float anglex;
-    Rigidbody verificar;
+    float ultimoangulox;
+    Rigidbody rigido;
     Animator animar;
     public GameObject fondo;
     public GameObject frente;
@@ -23,7 +23,7 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
     public float velocidad;
     public Vector3 objetivo;
     LineRenderer dibujar;
-    bool cambio2;
+    bool guiado;
     bool explotado;
     bool puntuado;
     int cambios;
@@ -32,7 +32,7 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
     // Use this for initialization
     void Start () {
         sonido=GameObject.Find("MaquinaSonidos").GetComponent<MaquinaSonido>();
-        verificar=GetComponent<Rigidbody>();
+        rigido=GetComponent<Rigidbody>();
         dibujar=GetComponent<LineRenderer>();
         animar=GetComponent<Animator>();
         EstadoJuego.estadoJuego.meteoro+=1;
@@ -50,10 +50,9 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
 
     void FixedUpdate () {
 
-        bool cc=true;
        // Each band sets a new aim once, alternating 25 units right and left of objetivo before the
        // final approach.
-       if(transform.position.z<100&&transform.position.z>75&&cambios==0&&cambio2==cc){
+       if(transform.position.z<100&&transform.position.z>75&&cambios==0&&guiado){
            cambios+=1;
            Vector3 objetivos=objetivo+new Vector3(25,0,0);
            calculosdedistanciayangulo(transform.position,objetivos);
@@ -92,15 +91,14 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
         }
 
         // A push is applied only on a new heading.
-        if(anglex!=angulox&&cambio2==cc){  
-        verificar.AddForce(-1*new Vector3(angulox,anguloy,anguloz));
-        anglex=angulox;
+        if(ultimoangulox!=angulox&&guiado){  
+        rigido.AddForce(-1*new Vector3(angulox,anguloy,anguloz));
+        ultimoangulox=angulox;
         }
     }
 
     void Update(){
 
-        bool cc=true;
          // cambios never exceeds 3, so the trail index stays within 1 to 4.
          dibujar.SetPosition(cambios+1,transform.position);
         if(transform.position.x<-150 || transform.position.x>150 || transform.position.y<-150 || transform.position.y>150 || transform.position.z<-10 || transform.position.z>150){
@@ -109,10 +107,10 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
 
         // The first change to the quaternion sampled at 1 s starts a one-second delayed destroy
         // with sound.
-        if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio==cc){
+        if((rotx!=transform.rotation.x || roty!=transform.rotation.y || rotz!=transform.rotation.z)&&cambio){
             cambio=false;
             Destroy(gameObject,1);
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
             sonido.Sonido("explocion2");
         }
 
@@ -120,7 +118,7 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
        if(EstadoJuego.estadoJuego.vida==0&&!explotado){
            explotado=true;
            Destroy(gameObject,2);
-          verificar.AddExplosionForce(4,transform.position,4);
+          rigido.AddExplosionForce(4,transform.position,4);
           sonido.Sonido("explocion2");
        }
     }
@@ -153,7 +151,7 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
             puntuado=true;
             EstadoJuego.estadoJuego.guardar=1;
             Destroy(gameObject,3);
-            verificar.AddExplosionForce(4,transform.position,4);
+            rigido.AddExplosionForce(4,transform.position,4);
         }
 
         if(coll.gameObject.name == "Misil2(Clone)" || coll.tag == "laser1"){
@@ -172,9 +170,9 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
         // frente is 1.5 wide.
         tamañodesminucion=fondo.transform.localScale.x-fondo.transform.localScale.x*vida/300;
         frente.transform.localScale=new Vector3(fondo.transform.localScale.x-tamañodesminucion,frente.transform.localScale.y,frente.transform.localScale.z);
-        float gg=(fondo.transform.localScale.x-frente.transform.localScale.x)/2; 
+        float valorseparacion=(fondo.transform.localScale.x-frente.transform.localScale.x)/2; 
         // frente is moved by half the lost width so it stays aligned with fondo's left edge.
-        frente.transform.position=new Vector3(fondo.transform.position.x-gg,fondo.transform.position.y,fondo.transform.position.z);
+        frente.transform.position=new Vector3(fondo.transform.position.x-valorseparacion,fondo.transform.position.y,fondo.transform.position.z);
 
     }
 
@@ -184,12 +182,12 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
         Destroy(gameObject);
     }
 
-   void calculosdedistanciayangulo(Vector3 anguloA, Vector3 anguloB)
+   void calculosdedistanciayangulo(Vector3 puntoA, Vector3 puntoB)
     {
 
         //calculos de distacia entre la posicion de origen y el objetivo
 
-        Vector3 calculosdedistancia = new Vector3((anguloA.x - anguloB.x),(anguloA.y - anguloB.y),(anguloA.z - anguloB.z));
+        Vector3 calculosdedistancia = new Vector3((puntoA.x - puntoB.x),(puntoA.y - puntoB.y),(puntoA.z - puntoB.z));
         float distancia = (calculosdedistancia.x * calculosdedistancia.x + calculosdedistancia.y * calculosdedistancia.y + calculosdedistancia.z * calculosdedistancia.z);
         float vectordistancia = (Mathf.Sqrt(distancia));
 
@@ -217,7 +215,7 @@ public class meteoroPequenoMediano2 : MonoBehaviour {
     }
 
     void angulos(){
-        cambio2=true;
+        guiado=true;
     }
 
 
