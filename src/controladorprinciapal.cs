@@ -110,11 +110,11 @@ public class controladorprinciapal : MonoBehaviour {
 			}
 				if (Input.GetKey (KeyCode.S) || controles.axis.y <0f) {
 					sonido.Sonido ("ship1");
-					Vector3 bd = mainCamera.WorldToScreenPoint (ButtomObject.transform.position);
-					Vector3 be = mainCamera.WorldToScreenPoint (transform.position);
+					Vector3 pantallaAbajo = mainCamera.WorldToScreenPoint (ButtomObject.transform.position);
+					Vector3 pantallaNave = mainCamera.WorldToScreenPoint (transform.position);
 					// Vertical limits are compared in screen pixels against the top and bottom
 					// marker objects, with a 0.3 pixel margin.
-					if (bd.y <be.y-0.3) {
+					if (pantallaAbajo.y <pantallaNave.y-0.3) {
 						rigido.freezeRotation = true;
 						transform.position = transform.position + new Vector3 (0f,-0.1f, 0f);
 						C_Sight.transform.position = C_Sight.transform.position + new Vector3(0f,-0.1f,0f);
@@ -123,9 +123,9 @@ public class controladorprinciapal : MonoBehaviour {
 					}
 			if (Input.GetKey (KeyCode.W) || controles.axis.y >0f) {
 				sonido.Sonido ("ship1");
-				Vector3 bg = mainCamera.WorldToScreenPoint (topObject.transform.position);
-				Vector3 bh = mainCamera.WorldToScreenPoint (transform.position);
-				if (bg.y >bh.y+0.3) {
+				Vector3 pantallaArriba = mainCamera.WorldToScreenPoint (topObject.transform.position);
+				Vector3 pantallaNave = mainCamera.WorldToScreenPoint (transform.position);
+				if (pantallaArriba.y >pantallaNave.y+0.3) {
 					rigido.freezeRotation = true;
 					transform.position = transform.position + new Vector3 (0f,0.1f , 0f);
 					C_Sight.transform.position = C_Sight.transform.position + new Vector3(0f,0.1f,0f);
@@ -138,7 +138,7 @@ public class controladorprinciapal : MonoBehaviour {
 		void Update () {
 		if(scriplin.isMove){
 			// The ship faces the sight only while the sight is being moved.
-			transform.LookAt(new Vector3(sight.transform.position.x, sight.transform.position.y, sight.transform.position.z));
+			transform.LookAt(sight.transform.position);
 		}
 	}
 	/// <summary>
@@ -146,9 +146,9 @@ public class controladorprinciapal : MonoBehaviour {
 	/// A-B = (3,0,4) gives length 5 and result (34.38, 0, 45.84). Equal points divide by zero and
 	/// yield NaN.
 	/// </summary>
-	void calculosdedistanciayangulo(Vector3 anguloA, Vector3 anguloB){
+	void calculosdedistanciayangulo(Vector3 puntoA, Vector3 puntoB){
 
-		Vector3 restaresultado = new Vector3(anguloA.x -anguloB.x, anguloA.y -anguloB.y, anguloA.z -anguloB.z);
+		Vector3 restaresultado = new Vector3(puntoA.x -puntoB.x, puntoA.y -puntoB.y, puntoA.z -puntoB.z);
 
 		float distancia = (restaresultado.x*restaresultado.x)+(restaresultado.y*restaresultado.y)+(restaresultado.z*restaresultado.z);
 
@@ -177,44 +177,43 @@ public class controladorprinciapal : MonoBehaviour {
 	/// Fires at a target position; the target name stops weapons 2 and 3 from firing twice at the
 	/// same object.
 	/// </summary>
-	public void manualDisparovector(Vector3 vectorA, string vectorNombre){
+	public void manualDisparovector(Vector3 objetivo, string nombreObjetivo){
 		sonido.Sonido ("shoot");
-		Vector3 b = vectorA;
-		Vector3 c = transform.position;
-		angulo = Vector3.Angle (b, c); 
-		calculosdedistanciayangulo (b, c);
+		Vector3 origen = transform.position;
+		angulo = Vector3.Angle (objetivo, origen); 
+		calculosdedistanciayangulo (objetivo, origen);
 		if(EstadoJuego.estadoJuego.camera1 == 1){
 			lateral1.transform.gameObject.SetActive (true);}
-		CamaraMetero.transform.position = (vectorA - new Vector3(0f,1f,10f));
+		CamaraMetero.transform.position = (objetivo - new Vector3(0f,1f,10f));
 		luz.intensity = .5f;
 		rocketInstance = null;
 		if (EstadoJuego.estadoJuego.selection == 0 && EstadoJuego.estadoJuego.guardar == 0 ) {
 			// Weapon 0 has unlimited stock and needs no target check.
-			rocketInstance = Instantiate (rocketPrefab, c, Quaternion.LookRotation (b));
+			rocketInstance = Instantiate (rocketPrefab, origen, Quaternion.LookRotation (objetivo));
 				velocidad = 40;
 			sonido.Sonido ("laser1");
 			}
 		else if (EstadoJuego.estadoJuego.selection == 1 && EstadoJuego.estadoJuego.Laser2 > 0 && EstadoJuego.estadoJuego.guardar == 0) {
 				EstadoJuego.estadoJuego.Laser2 = EstadoJuego.estadoJuego.Laser2 -1;
-				objeto = vectorNombre;
-				rocketInstance = Instantiate (rocketPrefab1, c, Quaternion.LookRotation (b));
+				objeto = nombreObjetivo;
+				rocketInstance = Instantiate (rocketPrefab1, origen, Quaternion.LookRotation (objetivo));
 				velocidad = 40;
 			sonido.Sonido ("laser2");
 			}
-		else if (EstadoJuego.estadoJuego.selection == 2 && EstadoJuego.estadoJuego.Laser3 > 0 && EstadoJuego.estadoJuego.guardar == 0 && vectorNombre != objeto) {
-			objeto = vectorNombre;
+		else if (EstadoJuego.estadoJuego.selection == 2 && EstadoJuego.estadoJuego.Laser3 > 0 && EstadoJuego.estadoJuego.guardar == 0 && nombreObjetivo != objeto) {
+			objeto = nombreObjetivo;
 			EstadoJuego.estadoJuego.Laser3 = EstadoJuego.estadoJuego.Laser3 -1;
-			rocketInstance = Instantiate (rocketPrefab2, c, Quaternion.LookRotation (b));
+			rocketInstance = Instantiate (rocketPrefab2, origen, Quaternion.LookRotation (objetivo));
 			// Homing rockets start slowly (force 1) because impacto steers them toward the target
 			// afterward.
 			velocidad = 1;
 			Camaracoete.busquedacamara = false;
 			sonido.Sonido ("laser3");
 			}
-		else if (EstadoJuego.estadoJuego.selection == 3 && EstadoJuego.estadoJuego.Laser4 > 0 && EstadoJuego.estadoJuego.guardar == 0 && vectorNombre != objeto) {
-			objeto = vectorNombre;
+		else if (EstadoJuego.estadoJuego.selection == 3 && EstadoJuego.estadoJuego.Laser4 > 0 && EstadoJuego.estadoJuego.guardar == 0 && nombreObjetivo != objeto) {
+			objeto = nombreObjetivo;
 			EstadoJuego.estadoJuego.Laser4 = EstadoJuego.estadoJuego.Laser4 -1;
-			rocketInstance = Instantiate (rocketPrefab3, c, Quaternion.LookRotation (b));
+			rocketInstance = Instantiate (rocketPrefab3, origen, Quaternion.LookRotation (objetivo));
 			velocidad = 1;
 			Camaracoete.busquedacamara = false;
 			sonido.Sonido ("laser4");
@@ -222,7 +221,7 @@ public class controladorprinciapal : MonoBehaviour {
 		else if (!(EstadoJuego.estadoJuego.selection == 2 && EstadoJuego.estadoJuego.Laser3 > 0 || EstadoJuego.estadoJuego.selection == 3 && EstadoJuego.estadoJuego.Laser4 > 0)) {
 			cambio.seleccionarMisil(0);
 			EstadoJuego.estadoJuego.guardar = 1;
-			rocketInstance = Instantiate(rocketPrefab, c, Quaternion.LookRotation(b));
+			rocketInstance = Instantiate(rocketPrefab, origen, Quaternion.LookRotation(objetivo));
 			velocidad = 40;
 			}
 		// rocketInstance is cleared before the branches, so this block runs only for a rocket spawned
@@ -234,10 +233,10 @@ public class controladorprinciapal : MonoBehaviour {
 				dato.anguloy = -anguloy;
 				dato.anguloz = -anguloz;
 				dato.tipo = EstadoJuego.estadoJuego.selection;
-				dato.nombre = vectorNombre;
+				dato.nombre = nombreObjetivo;
 				rocketInstance.AddForce (velocidad*new Vector3 (angulox, anguloy, anguloz));
-				rocketInstance.transform.LookAt(b);
-				transform.LookAt(b);
+				rocketInstance.transform.LookAt(objetivo);
+				transform.LookAt(objetivo);
 			if (EstadoJuego.estadoJuego.selection == 2 || EstadoJuego.estadoJuego.selection == 3) {
 					if (EstadoJuego.estadoJuego.camera2 == 1) {
 						lateral2.transform.gameObject.SetActive (true);

@@ -16,13 +16,13 @@ public class impacto : MonoBehaviour {
 	public cam3 camara;
 
 
-	Rigidbody direccion2;
+	Rigidbody rigido;
 	MaquinaSonido sonido;
 
 	// Use this for initialization
 	void Start () {
 		sonido = GameObject.Find ("MaquinaSonidos").GetComponent<MaquinaSonido> ();
-		direccion2 = GetComponent<Rigidbody> ();
+		rigido = GetComponent<Rigidbody> ();
 		direccion ();
 		// Homing needs the target Transform; if the target is already gone the rocket flies
 		// straight. verificar reads camara, so camara is found first.
@@ -56,15 +56,15 @@ public class impacto : MonoBehaviour {
 				} else {
 					Destroy (gameObject, 0.01f);
 				}
-				direccion2.AddExplosionForce (4f, transform.position, 2f);
+				rigido.AddExplosionForce (4f, transform.position, 2f);
 			}
 		}
 	/// <summary>
 	/// Same as the ship's version, but leaves the result as a unit vector with no degree scaling.
 	/// </summary>
-	void calculosdedistanciayangulo(Vector3 anguloA, Vector3 anguloB){
+	void calculosdedistanciayangulo(Vector3 puntoA, Vector3 puntoB){
 
-		Vector3 restaresultado = new Vector3(anguloA.x -anguloB.x, anguloA.y -anguloB.y, anguloA.z -anguloB.z);
+		Vector3 restaresultado = new Vector3(puntoA.x -puntoB.x, puntoA.y -puntoB.y, puntoA.z -puntoB.z);
 
 		float distancia = (restaresultado.x*restaresultado.x)+(restaresultado.y*restaresultado.y)+(restaresultado.z*restaresultado.z);
 
@@ -96,9 +96,9 @@ public class impacto : MonoBehaviour {
 			if (seguir.position.z > transform.position.z) {
 				calculosdedistanciayangulo (seguir.position, transform.position);
 				if (transform.position.z > 5f) {
-					direccion2.AddForce (15 * new Vector3 (angulox, anguloy, anguloz));
+					rigido.AddForce (15 * new Vector3 (angulox, anguloy, anguloz));
 				} else {
-					direccion2.AddForce (5 * new Vector3 (angulox, anguloy, anguloz));
+					rigido.AddForce (5 * new Vector3 (angulox, anguloy, anguloz));
 				}
 				Invoke ("verificar", 0.025f);
 			}else if (camara.datocoete != null){camara.datocoete = null;}

@@ -74,10 +74,10 @@ public class lanzaderaMeteoro : MonoBehaviour {
 
 	public void crearmeteoromanual(){
 		// The meteor is made a child of the launcher.
-		Rigidbody rocketInstance = Instantiate (rocketPrefab, transform)as Rigidbody;
+		Rigidbody meteoro = Instantiate (rocketPrefab, transform);
 		animar.Play ("lanzadera2");
 		if (tipo == 0) {
-			meteoroAmarillo dato = rocketInstance.GetComponentInParent<meteoroAmarillo> ();
+			meteoroAmarillo dato = meteoro.GetComponentInParent<meteoroAmarillo> ();
 			dato.angulox = angulox;
 			// Types 0 to 2 negate y and z for the meteor script; type 4 passes them unchanged.
 			// Type 3 sets nothing on the meteor.
@@ -86,21 +86,21 @@ public class lanzaderaMeteoro : MonoBehaviour {
 			dato.objetivo = posicionFinal;
 			dato.velocidad = velocidad;
 		} else if (tipo == 1) {
-			meteoroPequenoMediano dato1 = rocketInstance.GetComponentInParent<meteoroPequenoMediano> ();
+			meteoroPequenoMediano dato1 = meteoro.GetComponentInParent<meteoroPequenoMediano> ();
 			dato1.angulox = angulox;
 			dato1.anguloy = -anguloy;
 			dato1.anguloz = -anguloz;
 			dato1.objetivo = posicionFinal;
 			dato1.velocidad = velocidad;
 		} else if (tipo == 2) {
-			meteoroPequenoMediano2 dato2 = rocketInstance.GetComponentInParent<meteoroPequenoMediano2> ();
+			meteoroPequenoMediano2 dato2 = meteoro.GetComponentInParent<meteoroPequenoMediano2> ();
 			dato2.angulox = angulox;
 			dato2.anguloy = -anguloy;
 			dato2.anguloz = -anguloz;
 			dato2.objetivo = posicionFinal;
 			dato2.velocidad = velocidad;
 		} else if (tipo == 4) {
-			meteoroAmarillo dato3 = rocketInstance.GetComponentInParent<meteoroAmarillo> ();
+			meteoroAmarillo dato3 = meteoro.GetComponentInParent<meteoroAmarillo> ();
 			dato3.angulox = angulox;
 			dato3.anguloy = anguloy;
 			dato3.anguloz = anguloz;
@@ -108,13 +108,13 @@ public class lanzaderaMeteoro : MonoBehaviour {
 			dato3.velocidad = velocidad;
 		}
 		// The force uses the degree-scaled vector, so its size is about 57.3 times velocidad.
-		rocketInstance.AddForce(velocidad*new Vector3(angulox, anguloy, anguloz));
+		meteoro.AddForce(velocidad*new Vector3(angulox, anguloy, anguloz));
 		}
-	void calculosdedistanciayangulo(Vector3 anguloA, Vector3 anguloB){
+	void calculosdedistanciayangulo(Vector3 puntoA, Vector3 puntoB){
 		// One random value in -3.4 to 3.4 shifts both x and y, so the aim error lies along a
 		// diagonal and is the same for every meteor in the wave.
-		float xRandom = Random.Range (-3.4f, 3.4f);
-		Vector3 restaresultado = new Vector3(anguloA.x -(anguloB.x+xRandom), anguloA.y -(anguloB.y+xRandom), anguloA.z -anguloB.z);
+		float desvio = Random.Range (-3.4f, 3.4f);
+		Vector3 restaresultado = new Vector3(puntoA.x -(puntoB.x+desvio), puntoA.y -(puntoB.y+desvio), puntoA.z -puntoB.z);
 
 		float distancia = (restaresultado.x*restaresultado.x)+(restaresultado.y*restaresultado.y)+(restaresultado.z*restaresultado.z);
 
