@@ -32,11 +32,9 @@ public class GestorDePublicidad : MonoBehaviour {
    /// </summary>
    private void RequestInterstitial()
     {
-        string adUnitId = unidad;
-
         // Create an interstitial.
         if (interstitial != null) interstitial.Destroy();
-        interstitial = new InterstitialAd(adUnitId);
+        interstitial = new InterstitialAd(unidad);
 
         AdRequest request = new AdRequest.Builder()
               .AddTestDevice("SIMULATOR")

@@ -5,11 +5,11 @@ using UnityEngine.UI;
 /// Difficulty dropdown mapped to estado 0/1/2, saved while the caption matches.
 /// </summary>
 public class juego1 : MonoBehaviour {
-	Dropdown variables; 
+	Dropdown desplegable; 
 	bool activarupdate;
 	// Use this for initialization
 	void Start () {
-		variables = GetComponent<Dropdown> ();
+		desplegable = GetComponent<Dropdown> ();
 		// The caption is set after a 0.5 s delay, and only then does Update start saving;
 		// otherwise the default caption would overwrite the stored difficulty.
 		Invoke ("selecionnivel",0.5f);
@@ -19,15 +19,15 @@ public class juego1 : MonoBehaviour {
 	void Update () {
 		// This saves every frame while enabled, not only when the selection changes.
 		if (activarupdate) {
-			if (variables.captionText.text == "EASY") {
+			if (desplegable.captionText.text == "EASY") {
 				EstadoJuego.estadoJuego.estado = 0;
 				EstadoJuego.estadoJuego.Guardar ();
 			}
-			if (variables.captionText.text == "NORMAL") {
+			if (desplegable.captionText.text == "NORMAL") {
 				EstadoJuego.estadoJuego.estado = 1;
 				EstadoJuego.estadoJuego.Guardar ();
 			}
-			if (variables.captionText.text == "HARD") {
+			if (desplegable.captionText.text == "HARD") {
 				EstadoJuego.estadoJuego.estado = 2;
 				EstadoJuego.estadoJuego.Guardar ();
 			}
@@ -35,13 +35,13 @@ public class juego1 : MonoBehaviour {
 	}
 	void selecionnivel (){
 		if (EstadoJuego.estadoJuego.estado == 0) {
-			variables.captionText.text = "EASY";
+			desplegable.captionText.text = "EASY";
 		}
 		if (EstadoJuego.estadoJuego.estado == 1) {
-			variables.captionText.text = "NORMAL";
+			desplegable.captionText.text = "NORMAL";
 		}
 		if (EstadoJuego.estadoJuego.estado == 2) {
-			variables.captionText.text = "HARD";
+			desplegable.captionText.text = "HARD";
 		}
 		activarupdate = true;
 	}

@@ -32,31 +32,31 @@ public class lin : MonoBehaviour {
 
 		if (posFin) {
 			ubicacion = mainCam.WorldToScreenPoint (posFin.transform.position);
-			Vector3 objeto = mainCam.WorldToScreenPoint (transform.position);
-			if ((Input.GetKey (KeyCode.LeftArrow) ||controles.axis.x <0 )&& objeto.x > ubicacion.x-100) {
+			Vector3 posicionMira = mainCam.WorldToScreenPoint (transform.position);
+			if ((Input.GetKey (KeyCode.LeftArrow) ||controles.axis.x <0 )&& posicionMira.x > ubicacion.x-100) {
 				isMove = true;
 				// Each move sets the position from posInicio rather than adding to the current
 				// one, so the sight sits one frame step from its start point.
 				transform.position = posInicio.transform.position + Vector3.left * Time.deltaTime;
 				sonido.Sonido ("detect");
 			}
-			if ((Input.GetKey (KeyCode.RightArrow) || controles.axis.x >0) && objeto.x < ubicacion.x+100) {
+			if ((Input.GetKey (KeyCode.RightArrow) || controles.axis.x >0) && posicionMira.x < ubicacion.x+100) {
 				isMove = true;
 				transform.position = posInicio.transform.position + Vector3.right * Time.deltaTime;
 				sonido.Sonido ("detect");
 			}
-			if ((Input.GetKey (KeyCode.UpArrow) || controles.axis.y >0) && objeto.y < ubicacion.y+100) {
+			if ((Input.GetKey (KeyCode.UpArrow) || controles.axis.y >0) && posicionMira.y < ubicacion.y+100) {
 				isMove = true;
 				transform.position = posInicio.transform.position + Vector3.up * Time.deltaTime;
 				sonido.Sonido ("detect");
 			}
-			if ((Input.GetKey (KeyCode.DownArrow)|| controles.axis.y <0) && objeto.y > ubicacion.y-100) {
+			if ((Input.GetKey (KeyCode.DownArrow)|| controles.axis.y <0) && posicionMira.y > ubicacion.y-100) {
 				isMove = true;
 				transform.position = posInicio.transform.position + Vector3.down * Time.deltaTime;
 				sonido.Sonido ("detect");
 			}
 						// Rays are cast through the sight's screen point.
-						ray = Camera.main.ScreenPointToRay (objeto);
+						ray = Camera.main.ScreenPointToRay (posicionMira);
 						if (Physics.Raycast (ray, out hit,200f) && hit.collider.tag == "Meteoro") {
 						isMove = false;
 						// Tiempo works as a cooldown flag: it goes to 0 on firing and back to 1
@@ -64,7 +64,7 @@ public class lin : MonoBehaviour {
 						if (Tiempo == 1) {
 							Tiempo = 0f;
 							activardisparo.manualDisparovector (hit.transform.position,hit.transform.name);
-							sight.color = new Color (1f,1f,1f,1f);
+							sight.color = Color.white;
 							Invoke ("disparo",0.1f);
 						}
 						}

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class movimientoCamara : MonoBehaviour {
     public GameObject player;
-    Vector3 mover;
+    Vector3 ultimaPosicion;
     public GameObject direccioncamara;
     Vector3 objetodireccion;
     Controlador control;
@@ -17,7 +17,7 @@ public class movimientoCamara : MonoBehaviour {
 	void Start () {
         sonido=GameObject.Find("MaquinaSonidos").GetComponent<MaquinaSonido>();
          // Last known player position, used to follow its sideways movement.
-         mover=player.transform.position;
+         ultimaPosicion=player.transform.position;
         control=GameObject.Find("Slider").GetComponent<Controlador>();    
         objetodireccion=direccioncamara.transform.position;
         transform.LookAt(objetodireccion);
@@ -57,12 +57,12 @@ public class movimientoCamara : MonoBehaviour {
 
         // Sideways following only runs while the game's vida is exactly 1.
         if(EstadoJuego.estadoJuego.vida==1){
-            if(player.transform.position.x!=mover.x){
+            if(player.transform.position.x!=ultimaPosicion.x){
 
                 // Only the x delta is copied: the player moving 2 right shifts the camera 2 right.
-                float movimiento = player.transform.position.x-mover.x; 
+                float movimiento = player.transform.position.x-ultimaPosicion.x; 
                     transform.position = transform.position + new Vector3(movimiento,0,0);    
-                mover=player.transform.position;
+                ultimaPosicion=player.transform.position;
                 transform.LookAt(direccioncamara.transform.position);
             }
         }

@@ -118,7 +118,7 @@ public class videorecompensado : MonoBehaviour
   public void HandleOnAdFailedToLoad(object sender, AdFailedToLoadEventArgs args)
   {
     informacionreward = args.Message;
-    falilreward();
+    FailReward();
   }
 
   public void HandleOnAdOpening(object sender, EventArgs args)
@@ -157,7 +157,7 @@ public class videorecompensado : MonoBehaviour
 
   //-----------------------------------------------
 
-  void falilreward()
+  void FailReward()
   {
     textBotonSolicitartitulo.text = "Failure";
     textBotonSolicitar.text = "<< Click to Retry";
