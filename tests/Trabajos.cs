@@ -1,4 +1,4 @@
-// One short test for each job of the game, numbered as in the list of jobs.
+// One short test for each job of the game, in the order of the list of jobs.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -8,7 +8,7 @@ using Xunit;
 public class Trabajos : Partida
 {
 	[Fact]
-	public void T01_EstadoUnicoGuardaYReiniciaLaPartida()
+	public void EstadoUnicoGuardaYReiniciaLaPartida()
 	{
 		EstadoJuego primero = Estado;
 		Assert.Equal((1, 1, 20, 1), (Estado.sonido, Estado.mute, Estado.Laser2, Estado.Level));
@@ -27,7 +27,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T02_DeslizadorGuardaSuAjuste()
+	public void DeslizadorGuardaSuAjuste()
 	{
 		Jugar("2", "drag Sonido 0", "1");
 		Assert.Equal(0, Estado.sonido);
@@ -41,7 +41,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T03_DificultadSeMuestraYSeGuarda()
+	public void DificultadSeMuestraYSeGuarda()
 	{
 		PlayerPrefs.SetInt("estado", 2);
 		Escenas.Iniciar();
@@ -56,7 +56,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T04_DisposicionDeLosControles()
+	public void DisposicionDeLosControles()
 	{
 		CargarJuego();
 		Jugar("1");
@@ -70,7 +70,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T05_LaNaveSeMueveConTeclasYPalanca()
+	public void LaNaveSeMueveConTeclasYPalanca()
 	{
 		CargarJuego();
 		Transform nave = Objeto("ship").transform;
@@ -83,7 +83,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T06_LaMiraDisparaAlMeteoro()
+	public void LaMiraDisparaAlMeteoro()
 	{
 		CargarJuego();
 		Jugar("2 LeftArrow");
@@ -99,7 +99,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T07_ArmaConMunicion()
+	public void ArmaConMunicion()
 	{
 		CargarJuego();
 		Jugar("1", "click botones seleccionarMisil 1");
@@ -110,7 +110,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T08_ElCoeteBuscaSuBlancoYLaCamaraLoSigue()
+	public void ElCoeteBuscaSuBlancoYLaCamaraLoSigue()
 	{
 		CargarJuego();
 		GameObject meteoro = Meteoro(0, new Vector3(2, 5, 60));
@@ -134,7 +134,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T09_LanzaderaLanzaSuOleada()
+	public void LanzaderaLanzaSuOleada()
 	{
 		CargarJuego(meteoros: true);
 		lanzaderaMeteoro lanzadera = C<lanzaderaMeteoro>("Lanzadera0");
@@ -152,7 +152,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T10_MeteoroSeNombraDibujaYRecibeDano()
+	public void MeteoroSeNombraDibujaYRecibeDano()
 	{
 		CargarJuego();
 		GameObject meteoro = Meteoro(0, new Vector3(30, 30, 120));
@@ -173,7 +173,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T11_LaTierraPierdeVidaHastaElFin()
+	public void LaTierraPierdeVidaHastaElFin()
 	{
 		CargarJuego();
 		tierrascrip tierra = C<tierrascrip>("tierra");
@@ -193,7 +193,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T12_UnMeteoroQueTocaLaNaveTerminaLaPartida()
+	public void UnMeteoroQueTocaLaNaveTerminaLaPartida()
 	{
 		CargarJuego();
 		Meteoro(2, Objeto("ship").transform.position);
@@ -208,7 +208,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T13_MarcadorYRecord()
+	public void MarcadorYRecord()
 	{
 		CargarJuego();
 		Jugar("1");
@@ -223,7 +223,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T14_LaCamaraAvanzaRetrocedeYSigueALaNave()
+	public void LaCamaraAvanzaRetrocedeYSigueALaNave()
 	{
 		CargarJuego();
 		Transform camara = Objeto("Main Camera").transform;
@@ -238,7 +238,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T15_PausaDetieneYReanudaElTiempo()
+	public void PausaDetieneYReanudaElTiempo()
 	{
 		CargarJuego();
 		GameObject meteoro = Meteoro(0, new Vector3(30, 30, 120));
@@ -257,7 +257,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T16_ReintentarTrasCuatroSegundos()
+	public void ReintentarTrasCuatroSegundos()
 	{
 		PerderConPuntos(300);
 		Jugar("195", "click GameOver cargarescena", "1");
@@ -270,7 +270,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T17_NivelCompletado()
+	public void NivelCompletado()
 	{
 		Estado.Level = 3;
 		Jugar("load Complete", "95", "click Complete botoncontinuar", "1");
@@ -285,7 +285,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T18_RuedaDePremios()
+	public void RuedaDePremios()
 	{
 		ruedas rueda = C<ruedas>("Rueda");
 		int municion = Estado.Laser2 + Estado.Laser3 + Estado.Laser4;
@@ -306,7 +306,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T19_VideoRecompensado()
+	public void VideoRecompensado()
 	{
 		Jugar("1", "click Recompensa solicitar");
 		Assert.Equal("Wait...", Texto("TextoSolicitar"));
@@ -324,7 +324,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T20_IntersticialSeMuestraUnaVezPorCarga()
+	public void IntersticialSeMuestraUnaVezPorCarga()
 	{
 		CargarJuego();
 		Jugar("1");
@@ -334,14 +334,14 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T21_Enlaces()
+	public void Enlaces()
 	{
 		Assert.Contains("OpenURL: https://store.example/app", Salida("click googleplay openLink"));
 		Assert.Contains("OpenURL: https://studioblog.example/p/privacy-policy.html", Salida("click privacypolicy openLink"));
 	}
 
 	[Fact]
-	public void T22_SonidoSegunLosAjustes()
+	public void SonidoSegunLosAjustes()
 	{
 		MaquinaSonido maquina = C<MaquinaSonido>("MaquinaSonidos");
 		Jugar("1", "click MaquinaSonidos Sonido shoot");
@@ -355,7 +355,7 @@ public class Trabajos : Partida
 	}
 
 	[Fact]
-	public void T23_EsferaParpadea()
+	public void EsferaParpadea()
 	{
 		CargarJuego();
 		Renderer esfera = C<Renderer>("Esfera");
